@@ -1,0 +1,3 @@
+namespace Ixtetor.Galralin.UserFavorites.Localization;
+
+public class GalralinUserFavoritesResource;
